@@ -72,9 +72,9 @@ public class FlightMove : MonoBehaviour {
 		} else if (horizontal < 0) {
 
 			if (transform.rotation.y > 0.5) {
-				transform.Rotate(-0.7f,1.5f, 0);
+				transform.Rotate(-0.7f,-1.5f, 0);
 			} else {
-				transform.Rotate (0, 1.5f, 0.7f);
+				transform.Rotate (0, -1.5f, -0.7f);
 			}
 		} 
 

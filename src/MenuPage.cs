@@ -327,9 +327,9 @@ static string[] skus = new string[] {
 
 				case "flightunlock1":
 					// The rate unlock is offered only while plane 2 is shown, only once per
-					// session (gshardone), and only when forgnshare is stored as "false". Any
-					// other stored value, including the unset default, skips it.
-					if (!(gshardone) && (planeClickCount == 2) && PlayerPrefs.GetString(GameEnums.forgnshare) == "false") {
+					// session (gshardone), and only until forgnshare is stored as "true" after
+					// the unlock; the unset default counts as not yet shared.
+					if (!(gshardone) && (planeClickCount == 2) && PlayerPrefs.GetString(GameEnums.forgnshare) != "true") {
 						// The store page opens first. The unlock is granted 3 seconds later by the
 						// coroutine whether or not a rating was left.
 						Application.OpenURL("market://details?id=com.calvivia.airrace");

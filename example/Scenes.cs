@@ -87,12 +87,14 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// The race: the plane flies along +z from y 50 through three coins and a star to the finish,
-	/// over solid ground.
+	/// The race: the plane flies along +z at this height through three coins and a star to the
+	/// finish, over solid ground.
 	/// </summary>
+	public const float Altitude = 20;
+
 	static void Race () {
 		Box (Make ("Ground", null, 0, 0), 1).size = new Vector3 (4000, 2, 4000);
-		GameObject plane = Make ("Aeroplane", null, 0, 50);
+		GameObject plane = Make ("Aeroplane", null, 0, Altitude);
 		plane.tag = "Player";
 		Box (plane, 2);
 		plane.AddComponent<Rigidbody> ().useGravity = false;
@@ -124,7 +126,7 @@ public static class Scenes {
 	}
 
 	static Collider Trigger (string name, string tag, float z, float size) {
-		GameObject o = Make (name, null, 0, 50, z);
+		GameObject o = Make (name, null, 0, Altitude, z);
 		o.tag = tag;
 		Collider box = Box (o, size);
 		box.isTrigger = true;

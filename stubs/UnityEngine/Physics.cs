@@ -68,7 +68,7 @@ namespace UnityEngine {
 			hit = new RaycastHit ();
 			foreach (Collider c in Engine.Active<Collider> ()) {
 				float t = Enters (c, ray);
-				if (t <= maxDistance && (hit.collider == null || t < hit.distance)) {
+				if (!float.IsInfinity (t) && t <= maxDistance && (hit.collider == null || t < hit.distance)) {
 					hit.collider = c;
 					hit.distance = t;
 				}

@@ -171,6 +171,9 @@ public class GameTests {
 		Do ("wait 0.8");
 		Assert.Equal (0, Time.timeScale);
 		Assert.InRange (Obj ("crashDown").transform.position.y, -0.05f, 0);
+		float left = AutoCam.revtime;
+		Do ("wait 1");
+		Assert.Equal (left, AutoCam.revtime);
 		Do ("click RetryBtn");
 		Assert.Equal ("level3", Scene);
 		Assert.Equal (1, Time.timeScale);
@@ -254,7 +257,9 @@ public class GameTests {
 	public void MoreGamesButtonsAskForMoreGames () {
 		PlayerPrefs.SetString ("oldgames", "a");
 		PlayerPrefs.SetString ("newgamename", "b");
-		Do ("load LevelFailedPage", "wait 1.1", "click Moregames");
+		Do ("load LevelFailedPage", "wait 1.1", "click cptleader");
+		Assert.Equal (0, Logged ("MTSPopupAd more games"));
+		Do ("click Moregames");
 		Assert.Equal ("a_b", PlayerPrefs.GetString ("oldgames"));
 		Assert.Equal ("newgms", PlayerPrefs.GetString ("newgamename"));
 		Assert.Equal ("m", Obj ("Moregames").guiTexture.texture.name);
@@ -330,5 +335,58 @@ public class GameTests {
 		Assert.False (control.touched);
 		Assert.Equal (2, control.vSliderValue);
 		Assert.InRange (plane.PitchAngle, -0.05f, 0.05f);
+		Do ("touch 60 400", "touch 600 400", "release", "wait 0.1");
+		Assert.True (control.touched);
+	}
+
+	[Fact]
+	public void ThrottleAxisSetsTheThrottleAndCentredAsksForHalf () {
+		Do ("load level1", "wait 6");
+		AeroplaneController plane = Obj ("Aeroplane").GetComponent<AeroplaneController> ();
+		Assert.InRange (plane.Throttle, 0.49f, 0.5f);
+		Do ("input Vertical -1", "wait 6");
+		Assert.InRange (plane.Throttle, 0, 0.01f);
+	}
+
+	[Fact]
+	public void LaterPlanesOpenByLevelProgressOrByFlights () {
+		PlayerPrefs.SetInt (GameEnums.TotalUnlockedLevs, 3);
+		ToPlaneSelect ();
+		Do ("click uNetxBtn", "wait 1.6", "click uNetxBtn", "wait 1.6");
+		Assert.False (Active ("flightunlock2"));
+		Do ("click uNetxBtn", "wait 1.6");
+		Assert.True (Active ("flightunlock3"));
+		Do ("click planeHit4", "wait 0.1");
+		Assert.Equal ("MenuPage", Scene);
+		Do ("click planeHit3");
+		Assert.Equal ("Loading", Scene);
+		PlayerPrefs.SetInt (GameEnums.Totalflights, 4);
+		ToPlaneSelect ();
+		Do ("click planeHit4");
+		Assert.Equal ("Loading", Scene);
+	}
+
+	[Fact]
+	public void CoinsWithinASecondOfAPickupAreNotCounted () {
+		Do ("load level1", "input Vertical 1");
+		UnityEngine.Object.Instantiate (Obj ("Coin1"), new Vector3 (0, Scenes.Altitude, 90), Quaternion.identity);
+		Do ("wait 10");
+		Assert.Equal (3, MenuPage.lvlcoins);
+		Assert.Equal ("LevelCompletPage", Scene);
+	}
+
+	[Fact]
+	public void CrashPageSizesButtonsToTheScreenWidthAndStretchesBackgrounds () {
+		Screen.width = 640;
+		Screen.height = 360;
+		Engine.Load ("level1");
+		GameObject bg = new GameObject ("bg");
+		bg.tag = "bg";
+		bg.transform.parent = Obj ("CrashPage").transform;
+		GUITexture background = bg.AddComponent<GUITexture> ();
+		Engine.Frame ();
+		Rect button = Obj ("RetryBtn").guiTexture.pixelInset, full = background.pixelInset;
+		Assert.Equal (new[] { -32f, -16, 64, 32 }, new[] { button.x, button.y, button.width, button.height });
+		Assert.Equal (new[] { -320f, -180, 640, 360 }, new[] { full.x, full.y, full.width, full.height });
 	}
 }

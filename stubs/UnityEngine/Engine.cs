@@ -169,7 +169,7 @@ namespace UnityEngine {
 			destroys.Clear ();
 			touching.Clear ();
 			Action build;
-			if (!builders.TryGetValue (sceneName, out build)) {
+			if (!builders.TryGetValue (sceneName ?? "", out build)) {
 				Debug.LogError ("Scene '" + sceneName + "' does not exist");
 				return;
 			}

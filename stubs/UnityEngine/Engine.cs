@@ -132,13 +132,7 @@ namespace UnityEngine {
 		/// Clears the scene, time, input, saved values and log; the registered scenes stay.
 		/// </summary>
 		public static void Reset () {
-			foreach (GameObject o in scene.ToArray ()) {
-				Remove (o);
-			}
-			coroutines.Clear ();
-			invokes.Clear ();
-			destroys.Clear ();
-			touching.Clear ();
+			Unload ();
 			labels.Clear ();
 			Log.Clear ();
 			PlayerPrefs.values.Clear ();
@@ -154,13 +148,7 @@ namespace UnityEngine {
 			pendingLevel = Application.loadedLevelName = null;
 		}
 
-		public static void Register (string sceneName, Action build) { builders[sceneName] = build; }
-
-		/// <summary>
-		/// Destroys every object of the scene and builds the named one now.
-		/// </summary>
-		public static void Load (string sceneName) {
-			pendingLevel = null;
+		static void Unload () {
 			foreach (GameObject o in scene.ToArray ()) {
 				Remove (o);
 			}
@@ -168,6 +156,16 @@ namespace UnityEngine {
 			invokes.Clear ();
 			destroys.Clear ();
 			touching.Clear ();
+		}
+
+		public static void Register (string sceneName, Action build) { builders[sceneName] = build; }
+
+		/// <summary>
+		/// Destroys every object of the scene and builds the named one now.
+		/// </summary>
+		public static void Load (string sceneName) {
+			pendingLevel = null;
+			Unload ();
 			Action build;
 			if (!builders.TryGetValue (sceneName ?? "", out build)) {
 				Debug.LogError ("Scene '" + sceneName + "' does not exist");

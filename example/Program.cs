@@ -100,7 +100,10 @@ public static class Host {
 			Rect r = o.guiTexture.GetScreenRect ();
 			return new Vector2 (r.x + r.width / 2, r.y + r.height / 2);
 		}
-		Camera cam = Engine.Objects.Select (c => c.GetComponent<Camera> ()).First (c => c != null);
+		Camera cam = Engine.Objects.Select (c => c.GetComponent<Camera> ()).FirstOrDefault (c => c != null);
+		if (cam == null) {
+			throw new ArgumentException ("no camera in the scene");
+		}
 		return cam.WorldToScreenPoint (o.transform.position);
 	}
 

@@ -28,7 +28,7 @@ namespace UnityEngine {
 		public static void Destroy (Object obj) { Destroy (obj, 0); }
 
 		public static void Destroy (Object obj, float seconds) {
-			Engine.destroys.Add (new Engine.Timed { target = obj, at = Time.time + seconds });
+			Engine.destroys.Add (new Engine.Timed { target = obj, at = Time.clock + seconds });
 		}
 
 		public override string ToString () { return name; }
@@ -178,7 +178,7 @@ namespace UnityEngine {
 		}
 
 		public void Invoke (string methodName, float time) {
-			Engine.invokes.Add (new Engine.Timed { target = this, methodName = methodName, at = Time.time + time });
+			Engine.invokes.Add (new Engine.Timed { target = this, methodName = methodName, at = Time.clock + time });
 		}
 	}
 

@@ -72,8 +72,8 @@ public class iTween : MonoBehaviour {
 
 	void Begin () {
 		running = true;
-		foreach (iTween other in GetComponentsInChildren<iTween> ()) {
-			if (other != this && other.running && other.kind == kind && other.gameObject == gameObject) {
+		foreach (iTween other in gameObject.GetComponents<iTween> ()) {
+			if (other != this && other.running && other.kind == kind) {
 				for (int i = 0; i < to.Length; i++) {
 					other.to[i] = to[i] == null ? other.to[i] : null;
 				}

@@ -82,8 +82,9 @@ public class AeroplaneUserControl : MonoBehaviour
             float roll = CrossPlatformInput.GetAxis("Mouse X");
             float yaw = CrossPlatformInput.GetAxis("Horizontal");
             float throttle = CrossPlatformInput.GetAxis("Vertical");
-            // pitch is the field passed by ref, so the adjusted value replaces it and feeds the
-            // next step unless Update rewrites it.
+            // pitch is read into a local, so the adjusted value never replaces the slider's pitch
+            // that Update keeps in the field.
+            float pitch = this.pitch;
             AdjustInputForMobileControls(ref roll, ref pitch, ref throttle);
             bool airBrakes = CrossPlatformInput.GetButton("Fire1");
 

@@ -44,7 +44,7 @@ public class FlightMove : MonoBehaviour {
 
 		else if (vertical < 0) {
 
-			if (transform.rotation.x > -0.5) {
+			if (transform.rotation.x < 0.5) {
 				transform.Rotate (0.2f, 0, 0);
 			}
 				} 

@@ -48,6 +48,7 @@ public class FlightMove_old : MonoBehaviour {
 		}
 
 		currentAltitude = transform.position.y;
+		currentSpeed = rigidbody.velocity.magnitude;
 		if(isFlightTakeOff)
 		{
 			if(Input.GetButton("Horizontal"))
@@ -118,6 +119,10 @@ public class FlightMove_old : MonoBehaviour {
 					wheelRR.motorTorque = maxTorque * Input.GetAxis("Vertical");   
 					wheelRL.motorTorque = maxTorque * Input.GetAxis("Vertical");
 			}		
+			else
+			{
+				wheelFL.motorTorque = wheelRR.motorTorque = wheelRL.motorTorque = 0;
+			}
 		}
 	}
 	public void OnGUI()

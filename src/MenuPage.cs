@@ -188,6 +188,8 @@ static string[] skus = new string[] {
 		if (!fromlvlcompage) {
 			iTween.MoveTo(cam.gameObject, iTween.Hash ("z", cammainposs.transform.position.z, "time", 3, "delay", .01f, "easetype", iTween.EaseType.easeOutQuad));
 			iTween.FadeTo(menupage.gameObject, iTween.Hash("alpha", 1, "time", 2, "delay", .5f, "easetype", iTween.EaseType.easeOutQuad));
+			iTween.FadeTo(fog2.gameObject, iTween.Hash("alpha", 0, "time", .5f, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));	
+			lvlparticals.SetActive (false);
 		} else {
 			iTween.MoveTo(cam.gameObject, iTween.Hash ("z", camlvlposs.transform.position.z, "time", 2, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));
 			iTween.FadeTo(fog2.gameObject, iTween.Hash("alpha", 1, "time", 2, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));
@@ -200,17 +202,13 @@ static string[] skus = new string[] {
 			lvlparticals.SetActive(true);
 		}
 
-		// These fades run in both branches. On the level-select path, fog2's 2 s fade to 1 is
-		// followed at once by this 0.5 s fade to 0, and iTween decides which tween wins.
-		iTween.FadeTo(fog2.gameObject, iTween.Hash("alpha", 0, "time", .5f, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));	
+		// These fades run in both branches.
 		iTween.FadeTo(storefog.gameObject, iTween.Hash("alpha", 0, "time", .8f, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));								
 		iTween.FadeTo(setingfog.gameObject, iTween.Hash("alpha", 0, "time", .8f, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));								
 		iTween.FadeTo(upgfog.gameObject, iTween.Hash("alpha", 0, "time", .8f, "delay", .01f, "easetype", iTween.EaseType.easeInOutQuad));								
 
 		setparticals.SetActive (false);
 		storeparticals.SetActive (false);
-		// This runs after the else branch turned lvlparticals on, so it ends up off on both paths.
-		lvlparticals.SetActive (false);
 		upgparticals.SetActive (false);
 
 
@@ -786,8 +784,8 @@ static string[] skus = new string[] {
 				case "prewbtn":
 
 					// Prev has no lower bound on clickCount. The button is hidden at 1, and the
-					// move runs only while clickCount > 0. Each step shifts levelsObj by +increase
-					// from its current x, whereas next sets an absolute x.
+					// move runs only while clickCount > 0. Like next, each step puts levelsObj at
+					// x = -clickCount * increase.
 					clickCount--;
 
 					print ("prewbtn....." + clickCount);
@@ -802,7 +800,7 @@ static string[] skus = new string[] {
 						nextBtn_obj.SetActive (true);
 					}
 					if (clickCount > 0) {
-						iTween.MoveTo(levelsObj, iTween.Hash("x", levelsObj.transform.position.x + increase, "time", 1.5, "easetype", iTween.EaseType.easeInOutExpo));										
+						iTween.MoveTo(levelsObj, iTween.Hash("x", clickCount * increase * -1, "time", 1.5, "easetype", iTween.EaseType.easeInOutExpo));										
 					}
 
 					break;
@@ -979,7 +977,7 @@ static string[] skus = new string[] {
 		gshardone = true;
 		PlayerPrefs.SetInt (GameEnums.Totalflights, 2);
 		PlayerPrefs.SetString (GameEnums.forgnshare, "true");
-		iTween.FadeTo(GameObject.Find("flightunlock1").gameObject, iTween.Hash("alpha", 0, "time", .6f, "delay", .01f, "easetype", iTween.EaseType.easeInExpo));
+		iTween.FadeTo(funlock1.gameObject, iTween.Hash("alpha", 0, "time", .6f, "delay", .01f, "easetype", iTween.EaseType.easeInExpo));
 	}
 
 
@@ -1037,10 +1035,8 @@ static string[] skus = new string[] {
 
 
 		if (planeClickCount == 5) {
-			// Stepping forward hides plane 5's overlay at 8 unlocked levels, but planeHit5 needs 9
-			// levels or Totalflights > 4 to load. At exactly 8 levels, plane 5 shows no lock and
-			// still won't start.
-			if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) < 8) {
+			// Plane 5's overlay shows below 9 unlocked levels, the count planeHit5 needs.
+			if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) < 9) {
 				FlockFun ();
 				funlock4.SetActive (true);
 			} else {

@@ -285,6 +285,9 @@ public class GameTests {
 		plane.rotation = Quaternion.identity;
 		Do ("input Horizontal 1", "wait 0.5");
 		Assert.True (plane.forward.x > 0.3f);
+		plane.rotation = Quaternion.identity;
+		Do ("input Horizontal 0", "input Vertical -1", "wait 8");
+		Assert.InRange (plane.rotation.x, 0.49f, 0.51f);
 	}
 
 	[Fact]
@@ -293,13 +296,18 @@ public class GameTests {
 		FlightMove_old plane = Obj ("q").GetComponent<FlightMove_old> ();
 		Assert.Equal (1500, plane.wheelFL.motorTorque);
 		Assert.False (plane.isFlightTakeOff);
-		Do ("wait 4.1");
+		Do ("input Vertical 0", "wait 0.1");
+		Assert.Equal (0, plane.wheelFL.motorTorque);
+		Do ("input Vertical 1", "wait 4.1");
 		Assert.True (plane.isFlightTakeOff);
 		Do ("wait 1");
 		Assert.InRange (plane.transform.localEulerAngles.x, 330, 350);
 		Assert.True (plane.transform.position.z > 0);
+		Do ("input Vertical 0", "wait 0.1");
+		float speed = plane.rigidbody.velocity.magnitude;
 		Do ("input Horizontal 1", "wait 1");
 		Assert.InRange (plane.transform.localEulerAngles.y, 40, 70);
+		Assert.True (plane.rigidbody.velocity.magnitude > speed);
 	}
 
 	[Fact]
@@ -327,11 +335,13 @@ public class GameTests {
 	public void TouchSliderPitchesUpDownAndLevelsWhenReleased () {
 		Do ("load level1", "touch 60 400", "wait 0.5");
 		AeroplaneController plane = Obj ("Aeroplane").GetComponent<AeroplaneController> ();
+		AeroplaneUserControl control = Obj ("Aeroplane").GetComponent<AeroplaneUserControl> ();
 		Assert.True (plane.PitchAngle > 0.3f);
 		Do ("touch 60 300", "wait 1");
 		Assert.True (plane.PitchAngle < -0.2f);
+		Do ("touch 60 360", "wait 0.1");
+		Assert.Equal (-2, control.pitch);
 		Do ("release", "wait 4");
-		AeroplaneUserControl control = Obj ("Aeroplane").GetComponent<AeroplaneUserControl> ();
 		Assert.False (control.touched);
 		Assert.Equal (2, control.vSliderValue);
 		Assert.InRange (plane.PitchAngle, -0.05f, 0.05f);

@@ -56,10 +56,6 @@ public class CrashPage : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		Ray ray = cam.ScreenPointToRay (Input.mousePosition);
-		
-
-		
 		if (Input.GetMouseButtonDown (0)) {
 			ButtonsFuntionality(Input.mousePosition);
 

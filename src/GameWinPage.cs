@@ -81,16 +81,13 @@ public class GameWinPage : MonoBehaviour
 		{
 			
 
-			Ray ray = cam.ScreenPointToRay (Input.mousePosition);
-			
-			
 			if (Input.GetMouseButtonDown (0)) {
 				RaycastHit hit;
-				Ray Tap = cam.ScreenPointToRay (Input.mousePosition);
+				Ray ray = cam.ScreenPointToRay (Input.mousePosition);
 
 				// Buttons here are found by raycast on collider names, so each needs a collider
 				// and its exact name.
-				if (Physics.Raycast (Tap,out hit)) {
+				if (Physics.Raycast (ray,out hit)) {
 
 					switch (hit.collider.gameObject.name) {
 					case "HomeBtn":

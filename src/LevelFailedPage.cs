@@ -103,11 +103,11 @@ public class LevelFailedPage : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray ray1 = cam.ScreenPointToRay(Input.mousePosition);
-			RaycastHit Hit;
-			if(Physics.Raycast(ray1, out Hit))
+			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
+			if(Physics.Raycast(ray, out hit))
 			{
-				switch(Hit.collider.gameObject.name)
+				switch(hit.collider.gameObject.name)
 				{
 				case "RetryBtn":
 					MenuPage.lvlcoins = 0;

@@ -52,7 +52,7 @@ private bool storeactive;
 private bool lvlactive;
 private bool upgactive;
 
-public UnityEngine.Camera cam;
+public Camera cam;
 
 private GameObject levelsObj;
 private GameObject airplanes_All;
@@ -284,15 +284,12 @@ static string[] skus = new string[] {
 		// Only a press on mouse button 0, which on mobile is the first touch, is handled. Hits are
 		// matched by collider GameObject name, so renaming an object in the scene breaks its
 		// button.
-		Ray ray = cam.ScreenPointToRay (UnityEngine.Input.mousePosition);
-
-		if (UnityEngine.Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0)) {
+			Ray ray = cam.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
-			Ray ray2 = cam.ScreenPointToRay (UnityEngine.Input.mousePosition);
-			RaycastHit hit2;
 			// The ray reaches 10000 units, and the first collider hit decides the button.
-			if (Physics.Raycast (ray2, out hit2, 10000)) {
-				switch (hit2.collider.gameObject.name) {
+			if (Physics.Raycast (ray, out hit, 10000)) {
+				switch (hit.collider.gameObject.name) {
 
 
 

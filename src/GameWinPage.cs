@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Game-win screen: saves the total score, shows rank and scores, and shows an ad after one second.
@@ -35,7 +34,6 @@ public class GameWinPage : MonoBehaviour
 		private GameObject rank_one;
 		private GameObject rank_two;
 
-		private static Dictionary<string,int> bf;
 		// Use this for initialization
 		void Start()
 		{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Win result screen: on Start it banks the level score, advances and unlocks the level, animates
@@ -18,7 +17,6 @@ public class LevelCompletPage : MonoBehaviour {
 	private bool countactive;
 	public GUIText lvlScoretxt,tScoretext;
 	GameObject rank_one,rank_two;
-	static Dictionary<string,int> bg;
 
 	void Start () {
 		lvlposs = 0;

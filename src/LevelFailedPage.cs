@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Lose result screen: banks the level score without unlocking, shows the place for ranks 3 to 5
@@ -18,7 +17,6 @@ public class LevelFailedPage : MonoBehaviour {
 	private float lvlposs;
 	private bool countactive;
 	public GUIText lvlScoretxt,tScoretext;
-	static Dictionary<string,int> bh;
 
 	void Start () {
 		// The ad is queued here after one second; on a crash it is also requested through

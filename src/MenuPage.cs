@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Menu screen controller. The camera moves and fades between the menu, settings, store, level
@@ -130,7 +129,6 @@ static string[] skus = new string[] {
 	"com.calvivia.airrace.unlockallplanesandalllevels",
 };
 
-	private static Dictionary<string, int> bi;
 
 
 	void Start ()

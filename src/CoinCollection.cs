@@ -84,11 +84,11 @@ public class CoinCollection : MonoBehaviour {
 			StartCoroutine ("coinhit");
 			print ("coin...."+ MenuPage.lvlcoins);
 			
-			GameObject tempPart1 = (GameObject)Instantiate (partical_Obj,transform.position,Quaternion.identity);
-			Destroy(tempPart1,1.0f);
+			GameObject tempPart = (GameObject)Instantiate (partical_Obj,transform.position,Quaternion.identity);
+			Destroy(tempPart,1.0f);
 
 			// Each coin adds 100 to lvlscore and 1 to lvlcoins, so 5 coins give a score of 500.
-			targetCountTxt.text = string.Empty + MenuPage.lvlcoins;
+			targetCountTxt.text = MenuPage.lvlcoins.ToString ();
 		}
 		if (coinCollider.gameObject.tag == "Stars" && starHitbool == false) {
 			starHitbool = true;

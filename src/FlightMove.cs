@@ -89,7 +89,7 @@ public class FlightMove : MonoBehaviour {
 		// Above altitude 190 speed is fixed at 100, unless the jump axis overrides it that frame.
 		if (currentAlitude > 190f) {
 			isTakenOff = true;
-			currentSpeed = 100f;
+			currentSpeed = maxSpeed;
 			}
 
 		if (takeoff > 0)

@@ -81,8 +81,7 @@ public class FlightMove_old : MonoBehaviour {
 			{
 				rigidbody.useGravity = false;
 				onceResetVel = true;
-				Vector3 currentPositionanimates = transform.position;
-				currentPos = currentPositionanimates;
+				currentPos = transform.position;
 				float vertical = 0.2f;
 				
 				if(currentAltitude > 220f)
@@ -99,13 +98,12 @@ public class FlightMove_old : MonoBehaviour {
 				}
 				else
 				{
-					rigidbody.transform.localEulerAngles = new Vector3(currentEulerAngles.x,currentEulerAngles.y,currentEulerAngles.z);
+					rigidbody.transform.localEulerAngles = currentEulerAngles;
 					currentEulerAngles = rigidbody.transform.localEulerAngles;
 				}
 				enableLerp = true;
 				rigidbody.AddRelativeForce(Vector3.forward* 10);
-				Vector3 currentPosition = transform.position;
-				currentPos = currentPosition;
+				currentPos = transform.position;
 				prevAlti = currentAltitude;
 				enableOnce = true;
 			}

@@ -64,7 +64,7 @@ public class LevelCompletPage : MonoBehaviour {
 		lvlScoretxt.fontSize = Screen.width / 45;
 		tScoretext.fontSize = Screen.width / 45;
 		StartCoroutine ("forscore");
-		StartCoroutine ("foraddd");
+		StartCoroutine ("foradd");
 		GSConfig.checkAchievments ();
 	}
 	void Update()
@@ -112,11 +112,11 @@ public class LevelCompletPage : MonoBehaviour {
 			}
 		}
 	}
-	IEnumerator foraddd()
+	IEnumerator foradd()
 	{
 		yield return new WaitForSeconds (1);
 		OBMENOAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
-		StopCoroutine ("foraddd");
+		StopCoroutine ("foradd");
 	}
 	IEnumerator forscore()
 	{

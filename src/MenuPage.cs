@@ -12,13 +12,13 @@ public class MenuPage: MonoBehaviour
 	/// <summary>
 	/// Only the x of each UPplaneNcamposs is used, as the camera and "upgrade" x for plane N.
 	/// </summary>
-	Vector3 storecamrotate = new Vector3(0f, 10.49395f, 00f);	
-	Vector3 UPplane1camposs = new Vector3(-56.86322f, 10.49395f, 00f);
-	Vector3 UPplane2camposs = new Vector3(-37.00793f, 10.49395f, 00f);
-	Vector3 UPplane3camposs = new Vector3(-19.56777f, 10.49395f, 00f);
-	Vector3 UPplane4camposs = new Vector3(-1.915792f, 10.49395f, 00f);
-	Vector3 UPplane5camposs = new Vector3(17.76318f, 10.49395f, 00f);
-	Vector3 mainrotate = new Vector3(0f, 0f, 00f);
+	Vector3 storecamrotate = new Vector3(0f, 10.49395f, 0f);	
+	Vector3 UPplane1camposs = new Vector3(-56.86322f, 10.49395f, 0f);
+	Vector3 UPplane2camposs = new Vector3(-37.00793f, 10.49395f, 0f);
+	Vector3 UPplane3camposs = new Vector3(-19.56777f, 10.49395f, 0f);
+	Vector3 UPplane4camposs = new Vector3(-1.915792f, 10.49395f, 0f);
+	Vector3 UPplane5camposs = new Vector3(17.76318f, 10.49395f, 0f);
+	Vector3 mainrotate = new Vector3(0f, 0f, 0f);
 
 public static int showedtimes;
 
